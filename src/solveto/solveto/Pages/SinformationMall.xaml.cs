@@ -1,11 +1,9 @@
 using System;
 using Plugin.Messaging;
-using solveto.shared;
-using solveto.Models;
+using solveto.Model;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using System.Net.Http;
-using solveto.Services;
 namespace solveto.Pages
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
