@@ -16,17 +16,29 @@ namespace solveto.Tests
         }
 
         [Theory]
-        [InlineData("", "112233")]
-        [InlineData("admin", "wrong")]
-        public void EmptyFieldOrWrongPasswordAlertsAndKeepsTheLogin(string user, string password)
+        [InlineData("", "112233", "alert: Alert | Please enter your user name and password | OK")]
+        [InlineData("admin", "wrong", "alert: Alert | Wrong user name or password | OK")]
+        public void EmptyFieldOrWrongPasswordAlertsAndKeepsTheLogin(string user, string password, string alert)
         {
             var phone = new Phone();
             phone.Type("EntUserName", user);
             phone.Type("EntPassword", password);
             phone.Tap("BtnLogin");
 
-            Assert.StartsWith("alert: ", Assert.Single(Device.Handed));
+            Assert.Equal(alert, Assert.Single(Device.Handed));
             Assert.IsType<MainPage>(Assert.Single(phone.Navigation.NavigationStack));
+        }
+
+        [Theory]
+        [InlineData("en-US", "Login", "username", "password")]
+        [InlineData("ar-SA", "تسجيل الدخول", "اسم المستخدم", "كلمة المرور")]
+        public void LoginTextsComeFromTheResourcesInTheDevicesLanguage(string culture, string login, string user, string password)
+        {
+            var phone = new Phone(culture);
+
+            Assert.Equal(login, phone.Find<Button>("BtnLogin").Text);
+            Assert.Equal(user, phone.Find<Entry>("EntUserName").Placeholder);
+            Assert.Equal(password, phone.Find<Entry>("EntPassword").Placeholder);
         }
     }
 }
