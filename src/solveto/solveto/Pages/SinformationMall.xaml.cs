@@ -30,7 +30,12 @@ namespace solveto.Pages
 
         private async void Btnphone_Tapped(object sender, EventArgs e)
         {
-            
+            var phoneDialer = CrossMessaging.Current.PhoneDialer;
+
+            if (phoneDialer.CanMakePhoneCall)
+            {
+                phoneDialer.MakePhoneCall(lblMallphone.Text);
+            }
         }
 
         private void Btnemail_Tapped(object sender, EventArgs e)
