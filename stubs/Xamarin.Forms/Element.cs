@@ -53,11 +53,6 @@ namespace Xamarin.Forms
             OnPropertyChanged(property.PropertyName);
         }
 
-        public object GetValue(BindableProperty property)
-        {
-            return values.TryGetValue(property, out var value) ? value : null;
-        }
-
         protected void Set<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
         {
             if (EqualityComparer<T>.Default.Equals(field, value))

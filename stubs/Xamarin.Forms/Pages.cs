@@ -8,14 +8,7 @@ namespace Xamarin.Forms
 {
     public class Application : Element
     {
-        public static Application Current { get; private set; }
-
         public Page MainPage { get; set; }
-
-        public Application()
-        {
-            Current = this;
-        }
     }
 
     public interface INavigation
