@@ -1,7 +1,6 @@
 // Stands in for Xam.Plugin.TabView, which is not served here: tabs with headers, one shown at a time.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Linq;
 using Xamarin.Forms;
 
 namespace Xam.Plugin.TabView
@@ -30,6 +29,6 @@ namespace Xam.Plugin.TabView
 
         public View Content { get; set; }
 
-        public override IEnumerable<Element> LogicalChildren => Content == null ? Enumerable.Empty<Element>() : new[] { Content };
+        public override IEnumerable<Element> LogicalChildren => Only(Content);
     }
 }

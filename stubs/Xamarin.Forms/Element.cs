@@ -53,13 +53,15 @@ namespace Xamarin.Forms
             OnPropertyChanged(property.PropertyName);
         }
 
-        protected void Set<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
+        // Tells whether the value changed.
+        protected bool Set<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
         {
             if (EqualityComparer<T>.Default.Equals(field, value))
-                return;
+                return false;
             OnPropertyChanging(propertyName);
             field = value;
             OnPropertyChanged(propertyName);
+            return true;
         }
 
         protected void OnPropertyChanging(string propertyName)
@@ -94,6 +96,8 @@ namespace Xamarin.Forms
         public Element Parent { get; set; }
 
         public virtual IEnumerable<Element> LogicalChildren => Enumerable.Empty<Element>();
+
+        protected static IEnumerable<Element> Only(Element child) => child == null ? Enumerable.Empty<Element>() : new[] { child };
 
         public object FindByName(string name)
         {

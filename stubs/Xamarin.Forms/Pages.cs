@@ -40,7 +40,7 @@ namespace Xamarin.Forms
     {
         public View Content { get; set; }
 
-        public override IEnumerable<Element> LogicalChildren => Content == null ? Enumerable.Empty<Element>() : new[] { Content };
+        public override IEnumerable<Element> LogicalChildren => Only(Content);
     }
 
     public class NavigationPage : Page, INavigation

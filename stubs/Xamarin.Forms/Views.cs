@@ -2,7 +2,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.Linq;
 
 namespace Xamarin.Forms
@@ -40,18 +39,7 @@ namespace Xamarin.Forms
 
     public class View : VisualElement
     {
-        public IList<IGestureRecognizer> GestureRecognizers { get; }
-
-        public View()
-        {
-            var recognizers = new ObservableCollection<IGestureRecognizer>();
-            recognizers.CollectionChanged += (sender, e) =>
-            {
-                foreach (Element recognizer in e.NewItems)
-                    recognizer.Parent = this;
-            };
-            GestureRecognizers = recognizers;
-        }
+        public IList<IGestureRecognizer> GestureRecognizers { get; } = new List<IGestureRecognizer>();
     }
 
     public interface IGestureRecognizer
@@ -90,8 +78,7 @@ namespace Xamarin.Forms
             set
             {
                 var old = text;
-                Set(ref text, value);
-                if (old != value)
+                if (Set(ref text, value))
                     TextChanged?.Invoke(this, new TextChangedEventArgs(old, value));
             }
         }
@@ -163,7 +150,7 @@ namespace Xamarin.Forms
     {
         public View Content { get; set; }
 
-        public override IEnumerable<Element> LogicalChildren => Content == null ? Enumerable.Empty<Element>() : new[] { Content };
+        public override IEnumerable<Element> LogicalChildren => Only(Content);
     }
 
     public class Cell : Element
@@ -175,7 +162,7 @@ namespace Xamarin.Forms
     {
         public View View { get; set; }
 
-        public override IEnumerable<Element> LogicalChildren => View == null ? Enumerable.Empty<Element>() : new[] { View };
+        public override IEnumerable<Element> LogicalChildren => Only(View);
     }
 
     public class DataTemplate
@@ -210,10 +197,8 @@ namespace Xamarin.Forms
             get => selectedItem;
             set
             {
-                if (Equals(selectedItem, value))
-                    return;
-                Set(ref selectedItem, value);
-                ItemSelected?.Invoke(this, new SelectedItemChangedEventArgs(value));
+                if (Set(ref selectedItem, value))
+                    ItemSelected?.Invoke(this, new SelectedItemChangedEventArgs(value));
             }
         }
 
