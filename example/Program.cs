@@ -1,8 +1,12 @@
 // Plays the phone's part, as no phone runs here: loads App, shows the page on top of the navigation stack,
 // and hands it the user's typing and taps, one line at a time from standard input (see the README).
+using System.Globalization;
 using Xam.Plugin.TabView;
 using Xamarin.Forms;
 
+// A phone always has a language: with none in LANG, the phone is in English.
+if (CultureInfo.CurrentUICulture.Name == "")
+    CultureInfo.CurrentUICulture = new CultureInfo("en-US");
 var navigation = (NavigationPage)new solveto.App().MainPage;
 Show();
 string line;
