@@ -157,7 +157,7 @@ namespace solveto.Pages
 
         void Btnback_Tapped(object sender, EventArgs e)
         {
-            Navigation.PushAsync(new HomePage(pselected));
+            Navigation.PopAsync();
         }
 
         void Boxservices_Tapped(object sender, EventArgs e)
@@ -193,7 +193,8 @@ namespace solveto.Pages
     
         void BoxSerach_Tapped(object sender, EventArgs e)
         {
-            Navigation.PushAsync(new showRoomList(pselected));
+            Navigation.InsertPageBefore(new showRoomList(pselected), this);
+            Navigation.PopAsync();
         }
 
         void Searchbarn_TextChanged(object sender, TextChangedEventArgs e)
@@ -204,27 +205,27 @@ namespace solveto.Pages
             if (Lang == "en")
             {
                 Btnback.Source = "left.png";
-                LVshowrooms.ItemsSource = ShowDetalsEn.Where(user => user.IdMall.Equals(pselected) && user.showroomName.ToLower().StartsWith(Searchbarn.Text.ToLower())).OrderBy(user => user.showroomName);
+                LVshowrooms.ItemsSource = ShowDetalsEn.Where(user => user.IdMall.Equals(pselected) && user.showroomName.ToLower().StartsWith((Searchbarn.Text ?? "").ToLower())).OrderBy(user => user.showroomName);
             }
             else if (Lang == "ar")
             {
                 Btnback.Source = "right.png";
-                LVshowrooms.ItemsSource = ShowDetalsAr.Where(user => user.IdMall.Equals(pselected) && user.showroomName.ToLower().StartsWith(Searchbarn.Text.ToLower())).OrderBy(user => user.showroomName);
+                LVshowrooms.ItemsSource = ShowDetalsAr.Where(user => user.IdMall.Equals(pselected) && user.showroomName.ToLower().StartsWith((Searchbarn.Text ?? "").ToLower())).OrderBy(user => user.showroomName);
             }
             else {
                 if (cult == "en")
                 {
                     Btnback.Source = "left.png";
-                    LVshowrooms.ItemsSource = ShowDetalsEn.Where(user => user.IdMall.Equals(pselected) && user.showroomName.ToLower().StartsWith(Searchbarn.Text.ToLower())).OrderBy(user => user.showroomName);
+                    LVshowrooms.ItemsSource = ShowDetalsEn.Where(user => user.IdMall.Equals(pselected) && user.showroomName.ToLower().StartsWith((Searchbarn.Text ?? "").ToLower())).OrderBy(user => user.showroomName);
                 }
                 else if (cult == "ar")
                 {
                     Btnback.Source = "right.png";
-                    LVshowrooms.ItemsSource = ShowDetalsAr.Where(user => user.IdMall.Equals(pselected) && user.showroomName.ToLower().StartsWith(Searchbarn.Text.ToLower())).OrderBy(user => user.showroomName);
+                    LVshowrooms.ItemsSource = ShowDetalsAr.Where(user => user.IdMall.Equals(pselected) && user.showroomName.ToLower().StartsWith((Searchbarn.Text ?? "").ToLower())).OrderBy(user => user.showroomName);
                 }
                 else {
                     Btnback.Source = "left.png";
-                    LVshowrooms.ItemsSource = ShowDetalsEn.Where(user => user.IdMall.Equals(pselected) && user.showroomName.ToLower().StartsWith(Searchbarn.Text.ToLower())).OrderBy(user => user.showroomName);
+                    LVshowrooms.ItemsSource = ShowDetalsEn.Where(user => user.IdMall.Equals(pselected) && user.showroomName.ToLower().StartsWith((Searchbarn.Text ?? "").ToLower())).OrderBy(user => user.showroomName);
                 }
             }
         }

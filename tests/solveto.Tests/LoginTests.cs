@@ -29,6 +29,25 @@ namespace solveto.Tests
             Assert.IsType<MainPage>(Assert.Single(phone.Navigation.NavigationStack));
         }
 
+        [Fact]
+        public void TheLoginIsTheOneInTheSettings()
+        {
+            Settings.Password = "445566";
+            try
+            {
+                var phone = new Phone().LogIn();
+                Assert.Equal("alert: Alert | Wrong user name or password | OK", Assert.Single(Device.Handed));
+
+                phone.Type("EntPassword", "445566");
+                phone.Tap("BtnLogin");
+                Assert.IsType<HomePage>(Assert.Single(phone.Navigation.NavigationStack));
+            }
+            finally
+            {
+                Settings.Password = "112233";
+            }
+        }
+
         [Theory]
         [InlineData("en-US", "Login", "username", "password")]
         [InlineData("ar-SA", "تسجيل الدخول", "اسم المستخدم", "كلمة المرور")]

@@ -42,6 +42,9 @@ namespace solveto.Tests
 
             phone.Type("Searchbarn", "Ch");
             Assert.Equal(new[] { "Checken", "Cheese" }, phone.Rows("LVshowrooms"));
+
+            phone.Type("Searchbarn", null); // the clear button leaves no text
+            Assert.Equal(AllProducts, phone.Rows("LVshowrooms"));
         }
 
         [Fact]
@@ -65,6 +68,9 @@ namespace solveto.Tests
 
             phone.Type("Searchbarn", "");
 
+            Assert.Equal(new[] { "Bannan", "Checken", "Eggs", "Meat", "Tomato" }, phone.Rows("LVshowrooms"));
+
+            phone.Type("Searchbarn", null); // the clear button leaves no text
             Assert.Equal(new[] { "Bannan", "Checken", "Eggs", "Meat", "Tomato" }, phone.Rows("LVshowrooms"));
         }
     }

@@ -17,6 +17,8 @@ namespace solveto
 
         private const string SettingsKey = "settings_key";
         private static readonly string SettingsDefault = string.Empty;
+        private const string UserNameDefault = "admin";
+        private const string PasswordDefault = "112233";
 
         #endregion
 
@@ -79,6 +81,30 @@ namespace solveto
             set
             {
                 AppSettings.AddOrUpdateValue("Start", value);
+            }
+        }
+
+        public static string UserName
+        {
+            get
+            {
+                return AppSettings.GetValueOrDefault("username", UserNameDefault);
+            }
+            set
+            {
+                AppSettings.AddOrUpdateValue("username", value);
+            }
+        }
+
+        public static string Password
+        {
+            get
+            {
+                return AppSettings.GetValueOrDefault("password", PasswordDefault);
+            }
+            set
+            {
+                AppSettings.AddOrUpdateValue("password", value);
             }
         }
 

@@ -724,7 +724,7 @@ namespace solveto.Pages
 
         void Btnback_Tapped(System.Object sender, System.EventArgs e)
         {
-            Navigation.PushAsync(new HomePage(pselected));
+            Navigation.PopAsync();
         }
         void Boxservices_Tapped(System.Object sender, System.EventArgs e)
         {
@@ -771,29 +771,29 @@ namespace solveto.Pages
             if (LanguageApp == "en")
             {
                 Btnback.Source = "left.png";
-                LVshowrooms.ItemsSource = ShowDetalsEn.Where(user => (user.IdMall).Equals(pselected) && (user.IdType).Equals(showroomint.IdDType) && (user.showroomName).ToLower().StartsWith(Searchbarn.Text.ToLower())).OrderBy(x => x.showroomName);
+                LVshowrooms.ItemsSource = ShowDetalsEn.Where(user => (user.IdMall).Equals(pselected) && (user.IdType).Equals(showroomint.IdDType) && (user.showroomName).ToLower().StartsWith((Searchbarn.Text ?? "").ToLower())).OrderBy(x => x.showroomName);
             }
 
             else if (LanguageApp == "ar")
             {
                 Btnback.Source = "right.png";
-                LVshowrooms.ItemsSource = ShowDetalsAr.Where(user => (user.IdMall).Equals(pselected) && (user.IdType).Equals(showroomint.IdDType) && (user.showroomName).ToLower().StartsWith(Searchbarn.Text.ToLower())).OrderBy(x => x.showroomName);
+                LVshowrooms.ItemsSource = ShowDetalsAr.Where(user => (user.IdMall).Equals(pselected) && (user.IdType).Equals(showroomint.IdDType) && (user.showroomName).ToLower().StartsWith((Searchbarn.Text ?? "").ToLower())).OrderBy(x => x.showroomName);
             }
                         else if (NoInternet == "en")
             {
                 Btnback.Source ="left.png";
-                LVshowrooms.ItemsSource = ShowDetalsEn.Where(user => (user.IdMall).Equals(pselected) && (user.IdType).Equals(showroomint.IdDType) && (user.showroomName).ToLower().StartsWith(Searchbarn.Text.ToLower())).OrderBy(x => x.showroomName);
+                LVshowrooms.ItemsSource = ShowDetalsEn.Where(user => (user.IdMall).Equals(pselected) && (user.IdType).Equals(showroomint.IdDType) && (user.showroomName).ToLower().StartsWith((Searchbarn.Text ?? "").ToLower())).OrderBy(x => x.showroomName);
             }
             else if (NoInternet == "ar")
             {
                 
                 Btnback.Source = "right.png";
-                LVshowrooms.ItemsSource = ShowDetalsAr.Where(user => (user.IdMall).Equals(pselected) && (user.IdType).Equals(showroomint.IdDType) && (user.showroomName).ToLower().StartsWith(Searchbarn.Text.ToLower())).OrderBy(x => x.showroomName);
+                LVshowrooms.ItemsSource = ShowDetalsAr.Where(user => (user.IdMall).Equals(pselected) && (user.IdType).Equals(showroomint.IdDType) && (user.showroomName).ToLower().StartsWith((Searchbarn.Text ?? "").ToLower())).OrderBy(x => x.showroomName);
             }
             else
             {
                 Btnback.Source ="left.png";
-                LVshowrooms.ItemsSource = ShowDetalsEn.Where(user => (user.IdMall).Equals(pselected) && (user.IdType).Equals(showroomint.IdDType) && (user.showroomName).ToLower().StartsWith(Searchbarn.Text.ToLower())).OrderBy(x => x.showroomName);
+                LVshowrooms.ItemsSource = ShowDetalsEn.Where(user => (user.IdMall).Equals(pselected) && (user.IdType).Equals(showroomint.IdDType) && (user.showroomName).ToLower().StartsWith((Searchbarn.Text ?? "").ToLower())).OrderBy(x => x.showroomName);
             }
 
 

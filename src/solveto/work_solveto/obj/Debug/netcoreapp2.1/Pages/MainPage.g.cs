@@ -29,7 +29,7 @@ namespace solveto.Pages {
 		{
             try
             {
-                if (EntUserName.Text == "admin" && EntPassword.Text == "112233")
+                if (EntUserName.Text == Settings.UserName && EntPassword.Text == Settings.Password)
                 {
                     SLLoader.IsVisible = true;
                     MallnameSelect = 1;
