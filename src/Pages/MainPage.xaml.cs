@@ -1,18 +1,16 @@
-#pragma warning disable 1591
-
 using Plugin.Multilingual;
 using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
 
 namespace solveto.Pages {
 	
 	
-	[global::Xamarin.Forms.Xaml.XamlCompilationAttribute(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
-	public partial class MainPage : global::Xamarin.Forms.ContentPage {
+	[XamlCompilation(XamlCompilationOptions.Compile)]
+	public partial class MainPage : ContentPage {
 		public int MallnameSelect;
 		
 		public MainPage()
 		{
-			this.InitializeComponent ();
 			FlowDirection = Device.FlowDirection;
 			var cur = CrossMultilingual.Current.DeviceCultureInfo.ToString ().Substring (0, 2);
 			var lan = Settings.LanguageBtn;

@@ -115,7 +115,6 @@ namespace solveto.Pages
             string Lang = Settings.LanguageBtn;
 
             InitializeComponent();
-            InitializeComponent();
             pselected = ProjectSelected;
 
             Searchbarn.Placeholder = solveto.AppResources.AppResources.Searchbarholder;
