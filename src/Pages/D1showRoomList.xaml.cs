@@ -670,9 +670,8 @@ namespace solveto.Pages
         {
             NavigationPage.SetHasNavigationBar(this, false);
             FlowDirection = FlowDirection = Device.FlowDirection;
-            var culture = CrossMultilingual.Current.DeviceCultureInfo;
-            string NoInternet = culture.ToString().Substring(0, 2);
-            string LanguageApp = Settings.LanguageBtn;
+            string deviceLanguage = CrossMultilingual.Current.DeviceCultureInfo.ToString().Substring(0, 2);
+            string selectedLanguage = Settings.LanguageBtn;
            
             InitializeComponent();
             pselected = ProjectSelected;
@@ -688,25 +687,25 @@ namespace solveto.Pages
             showType.Text = selectedMenu.DType;
 
 
-            if (LanguageApp == "en")
+            if (selectedLanguage == "en")
             {
                 Btnback.Source = "left.png";
                 LVshowrooms.ItemsSource = ShowDetalsEn;
                 LVshowrooms.ItemsSource = ShowDetalsEn.Where(user => (user.IdMall).Equals(pselected) && (user.IdType).Equals(selectedMenu.IdDType)).OrderBy(user => user.showroomName);
             }
 
-            else if (LanguageApp == "ar")
+            else if (selectedLanguage == "ar")
             {
                 Btnback.Source = "right.png";
                 LVshowrooms.ItemsSource = ShowDetalsAr.Where(user => (user.IdMall).Equals(pselected) && (user.IdType).Equals(selectedMenu.IdDType)).OrderBy(user => user.showroomName);
             }
             
-            else if (NoInternet == "en")
+            else if (deviceLanguage == "en")
             {
                 Btnback.Source ="left.png";
                 LVshowrooms.ItemsSource = ShowDetalsEn.Where(user => (user.IdMall).Equals(pselected) && (user.IdType).Equals(selectedMenu.IdDType)).OrderBy(user => user.showroomName);
             }
-            else if (NoInternet == "ar")
+            else if (deviceLanguage == "ar")
             {
                 
                 Btnback.Source = "right.png";
@@ -764,27 +763,26 @@ namespace solveto.Pages
 
         void Searchbarn_TextChanged(object sender, TextChangedEventArgs e)
         {
-            var culture = CrossMultilingual.Current.DeviceCultureInfo;
-            string NoInternet = culture.ToString().Substring(0, 2);
-            string LanguageApp = Settings.LanguageBtn;
+            string deviceLanguage = CrossMultilingual.Current.DeviceCultureInfo.ToString().Substring(0, 2);
+            string selectedLanguage = Settings.LanguageBtn;
 
-            if (LanguageApp == "en")
+            if (selectedLanguage == "en")
             {
                 Btnback.Source = "left.png";
                 LVshowrooms.ItemsSource = ShowDetalsEn.Where(user => (user.IdMall).Equals(pselected) && (user.IdType).Equals(showroomint.IdDType) && (user.showroomName).ToLower().StartsWith((Searchbarn.Text ?? "").ToLower())).OrderBy(x => x.showroomName);
             }
 
-            else if (LanguageApp == "ar")
+            else if (selectedLanguage == "ar")
             {
                 Btnback.Source = "right.png";
                 LVshowrooms.ItemsSource = ShowDetalsAr.Where(user => (user.IdMall).Equals(pselected) && (user.IdType).Equals(showroomint.IdDType) && (user.showroomName).ToLower().StartsWith((Searchbarn.Text ?? "").ToLower())).OrderBy(x => x.showroomName);
             }
-                        else if (NoInternet == "en")
+                        else if (deviceLanguage == "en")
             {
                 Btnback.Source ="left.png";
                 LVshowrooms.ItemsSource = ShowDetalsEn.Where(user => (user.IdMall).Equals(pselected) && (user.IdType).Equals(showroomint.IdDType) && (user.showroomName).ToLower().StartsWith((Searchbarn.Text ?? "").ToLower())).OrderBy(x => x.showroomName);
             }
-            else if (NoInternet == "ar")
+            else if (deviceLanguage == "ar")
             {
                 
                 Btnback.Source = "right.png";

@@ -75,8 +75,8 @@ namespace solveto.Pages
         {
             FlowDirection = Device.FlowDirection;
 
-            string coution = CrossMultilingual.Current.DeviceCultureInfo.ToString().Substring(0, 2);
-            string buttonlan = Settings.LanguageBtn;
+            string deviceLanguage = CrossMultilingual.Current.DeviceCultureInfo.ToString().Substring(0, 2);
+            string selectedLanguage = Settings.LanguageBtn;
 
 
             NavigationPage.SetHasNavigationBar(this, false);
@@ -96,7 +96,7 @@ namespace solveto.Pages
 
             routToMall.Text = solveto.AppResources.AppResources.routToMall;
 
-            if (buttonlan == "en")
+            if (selectedLanguage == "en")
             {
                 LvDirectory.ItemsSource = mallnameEn.Where(user => user.IdMall.Equals(ProjectSelected)).OrderBy(user => user.IdDirectory);
                 LvOffers.ItemsSource = OEnameEn.Where(user => user.IdMall.Equals(ProjectSelected)&&user.OffersEvents.Equals("1")).OrderBy(user => user.showroomName);
@@ -105,14 +105,14 @@ namespace solveto.Pages
 
             }
 
-            else if (buttonlan == "ar")
+            else if (selectedLanguage == "ar")
             {
                 LvDirectory.ItemsSource = mallnameAr.Where(user => user.IdMall.Equals(ProjectSelected)).OrderBy(user => user.IdDirectory);
                 LvOffers.ItemsSource = OEnameAr.Where(user => user.IdMall.Equals(ProjectSelected) && user.OffersEvents.Equals("1")).OrderBy(user => user.showroomName);
 
 
             }
-            else if (coution == "en")
+            else if (deviceLanguage == "en")
             {
                 LvDirectory.ItemsSource = mallnameEn.Where(user => user.IdMall.Equals(ProjectSelected)).OrderBy(user => user.IdDirectory);
                 LvOffers.ItemsSource = OEnameEn.Where(user => user.IdMall.Equals(ProjectSelected)&&user.OffersEvents.Equals("1")).OrderBy(user => user.showroomName);
@@ -120,7 +120,7 @@ namespace solveto.Pages
 
             }
 
-            else if (coution == "ar")
+            else if (deviceLanguage == "ar")
             {
                 LvDirectory.ItemsSource = mallnameAr.Where(user => user.IdMall.Equals(ProjectSelected)).OrderBy(user => user.IdDirectory);
                 LvOffers.ItemsSource = OEnameAr.Where(user => user.IdMall.Equals(ProjectSelected) && user.OffersEvents.Equals("1")).OrderBy(user => user.showroomName);

@@ -12,8 +12,8 @@ namespace solveto.Pages {
 		public MainPage()
 		{
 			FlowDirection = Device.FlowDirection;
-			var cur = CrossMultilingual.Current.DeviceCultureInfo.ToString ().Substring (0, 2);
-			var lan = Settings.LanguageBtn;
+			var deviceLanguage = CrossMultilingual.Current.DeviceCultureInfo.ToString ().Substring (0, 2);
+			var selectedLanguage = Settings.LanguageBtn;
 			InitializeComponent();
 			MallnameSelect = 1;
 			NavigationPage.SetHasNavigationBar (this, false);

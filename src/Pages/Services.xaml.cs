@@ -43,24 +43,24 @@ namespace solveto.Pages
             routToMall.Text = AppResources.AppResources.routToMall;
 
 
-            string langRegio = CrossMultilingual.Current.DeviceCultureInfo.ToString().Substring(0, 2);
-            string languageString = Settings.LanguageBtn;
-            if (languageString == "en")
+            string deviceLanguage = CrossMultilingual.Current.DeviceCultureInfo.ToString().Substring(0, 2);
+            string selectedLanguage = Settings.LanguageBtn;
+            if (selectedLanguage == "en")
             {
                 servieList.ItemsSource = mallnameEn;
             }
 
-            else if (languageString == "ar")
+            else if (selectedLanguage == "ar")
             {
                 servieList.ItemsSource = mallnameAr;
             }
 
-            else if (langRegio == "en")
+            else if (deviceLanguage == "en")
             {
                 servieList.ItemsSource = mallnameEn;
             }
 
-            else if (langRegio == "ar")
+            else if (deviceLanguage == "ar")
             {
                 servieList.ItemsSource = mallnameAr;
             }

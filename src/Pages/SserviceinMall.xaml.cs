@@ -79,24 +79,24 @@ namespace solveto.Pages
             lblServiceinmallTxt.Text = AppResources.AppResources.serviceinmalTxT;
             BoxSearch.Text = AppResources.AppResources.boxSearch;
             routToMall.Text = AppResources.AppResources.routToMall;
-            var lagSelected = Plugin.Multilingual.CrossMultilingual.Current.DeviceCultureInfo.ToString().Substring(0, 2);
-            var deviceLanguage = Settings.LanguageBtn;
-            if (deviceLanguage == "en")
+            var deviceLanguage = Plugin.Multilingual.CrossMultilingual.Current.DeviceCultureInfo.ToString().Substring(0, 2);
+            var selectedLanguage = Settings.LanguageBtn;
+            if (selectedLanguage == "en")
+            {
+                servieList.ItemsSource = this.mallnameEn;
+                return;
+            }
+            else if (selectedLanguage == "ar")
+            {
+                servieList.ItemsSource = this.mallnameAr;
+                return;
+            }
+            else if (deviceLanguage == "en")
             {
                 servieList.ItemsSource = this.mallnameEn;
                 return;
             }
             else if (deviceLanguage == "ar")
-            {
-                servieList.ItemsSource = this.mallnameAr;
-                return;
-            }
-            else if (lagSelected == "en")
-            {
-                servieList.ItemsSource = this.mallnameEn;
-                return;
-            }
-            else if (lagSelected == "ar")
             {
                 servieList.ItemsSource = this.mallnameAr;
                 return;

@@ -111,8 +111,8 @@ namespace solveto.Pages
         {
             NavigationPage.SetHasNavigationBar(this, false);
             FlowDirection = Device.FlowDirection;
-            string cult = CrossMultilingual.Current.DeviceCultureInfo.ToString().Substring(0, 2);
-            string Lang = Settings.LanguageBtn;
+            string deviceLanguage = CrossMultilingual.Current.DeviceCultureInfo.ToString().Substring(0, 2);
+            string selectedLanguage = Settings.LanguageBtn;
 
             InitializeComponent();
             pselected = ProjectSelected;
@@ -125,24 +125,24 @@ namespace solveto.Pages
             BoxSearch.Text = solveto.AppResources.AppResources.boxSearch;
             routToMall.Text = solveto.AppResources.AppResources.routToMall;
 
-            if (Lang == "en")
+            if (selectedLanguage == "en")
             {
                 Btnback.Source = "left.png";
                 LVshowrooms.ItemsSource = ShowDetalsEn.Where(user => user.IdMall.Equals(pselected)).OrderBy(user => user.showroomName);
 
             }
-            else if (Lang == "ar")
+            else if (selectedLanguage == "ar")
             {
                 Btnback.Source = "right.png";
                 LVshowrooms.ItemsSource = ShowDetalsAr.Where(user => user.IdMall.Equals(pselected)).OrderBy(user => user.showroomName);
             }
             else {
-                if (cult == "en")
+                if (deviceLanguage == "en")
                 {
                     Btnback.Source = "left.png";
                     LVshowrooms.ItemsSource = ShowDetalsEn.Where(user => user.IdMall.Equals(pselected)).OrderBy(user => user.showroomName);
                 }
-                else if (cult == "ar")
+                else if (deviceLanguage == "ar")
                 {
                     Btnback.Source = "right.png";
                     LVshowrooms.ItemsSource = ShowDetalsAr.Where(user => user.IdMall.Equals(pselected)).OrderBy(user => user.showroomName);
@@ -198,26 +198,26 @@ namespace solveto.Pages
 
         void Searchbarn_TextChanged(object sender, TextChangedEventArgs e)
         {
-            string cult = CrossMultilingual.Current.DeviceCultureInfo.ToString().Substring(0, 2);
-            string Lang = Settings.LanguageBtn;
+            string deviceLanguage = CrossMultilingual.Current.DeviceCultureInfo.ToString().Substring(0, 2);
+            string selectedLanguage = Settings.LanguageBtn;
 
-            if (Lang == "en")
+            if (selectedLanguage == "en")
             {
                 Btnback.Source = "left.png";
                 LVshowrooms.ItemsSource = ShowDetalsEn.Where(user => user.IdMall.Equals(pselected) && user.showroomName.ToLower().StartsWith((Searchbarn.Text ?? "").ToLower())).OrderBy(user => user.showroomName);
             }
-            else if (Lang == "ar")
+            else if (selectedLanguage == "ar")
             {
                 Btnback.Source = "right.png";
                 LVshowrooms.ItemsSource = ShowDetalsAr.Where(user => user.IdMall.Equals(pselected) && user.showroomName.ToLower().StartsWith((Searchbarn.Text ?? "").ToLower())).OrderBy(user => user.showroomName);
             }
             else {
-                if (cult == "en")
+                if (deviceLanguage == "en")
                 {
                     Btnback.Source = "left.png";
                     LVshowrooms.ItemsSource = ShowDetalsEn.Where(user => user.IdMall.Equals(pselected) && user.showroomName.ToLower().StartsWith((Searchbarn.Text ?? "").ToLower())).OrderBy(user => user.showroomName);
                 }
-                else if (cult == "ar")
+                else if (deviceLanguage == "ar")
                 {
                     Btnback.Source = "right.png";
                     LVshowrooms.ItemsSource = ShowDetalsAr.Where(user => user.IdMall.Equals(pselected) && user.showroomName.ToLower().StartsWith((Searchbarn.Text ?? "").ToLower())).OrderBy(user => user.showroomName);
