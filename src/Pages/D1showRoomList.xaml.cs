@@ -733,10 +733,10 @@ namespace solveto.Pages
 
         void Boxlocation_Tapped(System.Object sender, System.EventArgs e)
         {
-            var x = AppResources.AppResources.alertx;
-            var y = AppResources.AppResources.messagex;
-            var oky = AppResources.AppResources.okx;
-            DisplayAlert(x, y, oky);
+            var alert = AppResources.AppResources.alertx;
+            var message = AppResources.AppResources.messagex;
+            var ok = AppResources.AppResources.okx;
+            DisplayAlert(alert, message, ok);
         }
 
         void Boxhome_Tapped(System.Object sender, System.EventArgs e)

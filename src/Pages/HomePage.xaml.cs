@@ -164,9 +164,9 @@ namespace solveto.Pages
         void Boxlocation_Tapped(object sender, EventArgs e)
         {
             string alert = solveto.AppResources.AppResources.alertx;
-            string message1 = solveto.AppResources.AppResources.messagex;
+            string message = solveto.AppResources.AppResources.messagex;
             string ok = solveto.AppResources.AppResources.okx;
-            DisplayAlert(alert, message1, ok);
+            DisplayAlert(alert, message, ok);
         }
         void BtnSearch_Tapped(object sender, EventArgs e)
         {

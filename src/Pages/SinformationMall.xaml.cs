@@ -58,9 +58,9 @@ namespace solveto.Pages
         private void Boxlocation_Tapped(object sender, EventArgs e)
         {
             var alert = AppResources.AppResources.alertx;
-            var messsage = AppResources.AppResources.messagex;
+            var message = AppResources.AppResources.messagex;
             var ok = AppResources.AppResources.okx;
-            DisplayAlert(alert, messsage, ok);
+            DisplayAlert(alert, message, ok);
         }
 
         private async void Boxhome_Tapped(object sender, EventArgs e)

@@ -166,10 +166,10 @@ namespace solveto.Pages
         void Boxlocation_Tapped(object sender, EventArgs e)
         {
 
-            string lss = solveto.AppResources.AppResources.alertx;
-            string mss = solveto.AppResources.AppResources.messagex;
-            string bb = solveto.AppResources.AppResources.okx;
-            DisplayAlert(lss, mss, bb);
+            string alert = solveto.AppResources.AppResources.alertx;
+            string message = solveto.AppResources.AppResources.messagex;
+            string ok = solveto.AppResources.AppResources.okx;
+            DisplayAlert(alert, message, ok);
         }
         void Boxhome_Tapped(object sender, EventArgs e)
         {
