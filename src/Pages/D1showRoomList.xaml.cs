@@ -669,7 +669,7 @@ namespace solveto.Pages
 
         {
             NavigationPage.SetHasNavigationBar(this, false);
-            FlowDirection = FlowDirection = Device.FlowDirection;
+            FlowDirection = Device.FlowDirection;
             string deviceLanguage = CrossMultilingual.Current.DeviceCultureInfo.ToString().Substring(0, 2);
             string selectedLanguage = Settings.LanguageBtn;
            
@@ -690,7 +690,6 @@ namespace solveto.Pages
             if (selectedLanguage == "en")
             {
                 Btnback.Source = "left.png";
-                LVshowrooms.ItemsSource = ShowDetalsEn;
                 LVshowrooms.ItemsSource = ShowDetalsEn.Where(user => (user.IdMall).Equals(pselected) && (user.IdType).Equals(selectedMenu.IdDType)).OrderBy(user => user.showroomName);
             }
 
@@ -804,11 +803,11 @@ namespace solveto.Pages
             Device.OnPlatform(
                  iOS: () =>
                  {
-                     url = string.Format("https://goo.gl/maps/rtuRWGdXMvx");
+                     url = "https://goo.gl/maps/rtuRWGdXMvx";
                  },
                  Android: () =>
                  {
-                     url = string.Format("https://www.google.com/maps/place/24.705835,46.688175");
+                     url = "https://www.google.com/maps/place/24.705835,46.688175";
                  });
             Device.OpenUri(new Uri(url));
         }

@@ -137,20 +137,20 @@ namespace solveto.Pages
         }
         void TabViewControl_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (TabViewControl.SelectedTabIndex.ToString() == "0")
+            if (TabViewControl.SelectedTabIndex == 0)
             {
 
                 Directory.HeaderTextColor = Color.Black;
                 Offers.HeaderTextColor = Color.LightGray;
 
             }
-            else if (TabViewControl.SelectedTabIndex.ToString() == "1")
+            else if (TabViewControl.SelectedTabIndex == 1)
             {
                 Directory.HeaderTextColor = Color.LightGray;
                 Offers.HeaderTextColor = Color.Black;
 
             }
-            else if (TabViewControl.SelectedTabIndex.ToString() == "2")
+            else if (TabViewControl.SelectedTabIndex == 2)
             {
                 Directory.HeaderTextColor = Color.LightGray;
                 Offers.HeaderTextColor = Color.LightGray;
@@ -183,12 +183,12 @@ namespace solveto.Pages
             Device.OnPlatform(
         iOS: () =>
         {
-            url = string.Format("https://goo.gl/maps/rtuRWGdXMvx");
+            url = "https://goo.gl/maps/rtuRWGdXMvx";
 
         },
         Android: () =>
         {
-            url = string.Format("https://www.google.com/maps/place/24.705835,46.688175");
+            url = "https://www.google.com/maps/place/24.705835,46.688175";
         }
         );
             Device.OpenUri(new Uri(url));

@@ -129,12 +129,12 @@ namespace solveto.Pages
             Device.OnPlatform(
               () =>
               {
-                  url = string.Format("https://goo.gl/maps/ExampleStoreLink");
+                  url = "https://goo.gl/maps/ExampleStoreLink";
 
               },
               () =>
               {
-                  url = string.Format("https://www.google.com/maps/place/24.000000,46.000000");
+                  url = "https://www.google.com/maps/place/24.000000,46.000000";
               });
             Device.OpenUri(new Uri(url));
         }

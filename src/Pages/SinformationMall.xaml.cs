@@ -74,8 +74,8 @@ namespace solveto.Pages
             var url = "";
 
             Device.OnPlatform(
-                 iOS: () => { url = string.Format("https://goo.gl/maps/exampleMallLink"); },
-                 Android: () => { url = string.Format("https://www.google.com/maps/place/12.345678,45.678901"); }
+                 iOS: () => { url = "https://goo.gl/maps/exampleMallLink"; },
+                 Android: () => { url = "https://www.google.com/maps/place/12.345678,45.678901"; }
              );
 
             Device.OpenUri(new Uri(url));

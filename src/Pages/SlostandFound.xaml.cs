@@ -77,8 +77,8 @@ namespace solveto.Pages
         private void BoxroutToMall_Tapped(object sender, EventArgs e)
         {
             var url = "";
-            Device.OnPlatform(() => { url = string.Format("https://goo.gl/maps/placeholder"); },
-                         () => { url = string.Format("https://www.google.com/maps/place/0.000000,0.000000"); });
+            Device.OnPlatform(() => { url = "https://goo.gl/maps/placeholder"; },
+                         () => { url = "https://www.google.com/maps/place/0.000000,0.000000"; });
             Device.OpenUri(new Uri(url));
 
         }

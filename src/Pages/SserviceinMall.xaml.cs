@@ -154,8 +154,8 @@ namespace solveto.Pages
             var url = "";
 
             Device.OnPlatform(
-           iOS: () => { url = string.Format("https://goo.gl/maps/rtuRWGdXMvx"); },
-           Android: () => { url = string.Format("https://www.google.com/maps/place/24.705835,46.688175"); });
+           iOS: () => { url = "https://goo.gl/maps/rtuRWGdXMvx"; },
+           Android: () => { url = "https://www.google.com/maps/place/24.705835,46.688175"; });
 
             Device.OpenUri(new Uri(url));
         }

@@ -184,8 +184,8 @@ namespace solveto.Pages
         {
             string url = "";
             Device.OnPlatform(
-              () => { url = string.Format("https://goo.gl/maps/rtuRWGdXMvx"); },
-                    () => { url = string.Format("https://www.google.com/maps/place/24.705835,46.688175"); }
+              () => { url = "https://goo.gl/maps/rtuRWGdXMvx"; },
+                    () => { url = "https://www.google.com/maps/place/24.705835,46.688175"; }
                              );
             Xamarin.Forms.Device.OpenUri(new Uri(url));
         }
