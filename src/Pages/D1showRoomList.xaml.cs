@@ -15,7 +15,7 @@ namespace solveto.Pages
     public partial class D1showRoomList : ContentPage
     {
         public int pselected;
-        public ModelDirectory showroomint;
+        public ModelDirectory menuSelected;
 
         public ObservableCollection<ModelShowroom> ShowroomsDetalis;
 
@@ -675,7 +675,7 @@ namespace solveto.Pages
            
             InitializeComponent();
             pselected = ProjectSelected;
-            showroomint = selectedMenu;
+            menuSelected = selectedMenu;
          
 
             Searchbarn.Placeholder = AppResources.AppResources.Searchbarholder;
@@ -768,29 +768,29 @@ namespace solveto.Pages
             if (selectedLanguage == "en")
             {
                 Btnback.Source = "left.png";
-                LVshowrooms.ItemsSource = ShowDetalsEn.Where(user => (user.IdMall).Equals(pselected) && (user.IdType).Equals(showroomint.IdDType) && (user.showroomName).ToLower().StartsWith((Searchbarn.Text ?? "").ToLower())).OrderBy(x => x.showroomName);
+                LVshowrooms.ItemsSource = ShowDetalsEn.Where(user => (user.IdMall).Equals(pselected) && (user.IdType).Equals(menuSelected.IdDType) && (user.showroomName).ToLower().StartsWith((Searchbarn.Text ?? "").ToLower())).OrderBy(x => x.showroomName);
             }
 
             else if (selectedLanguage == "ar")
             {
                 Btnback.Source = "right.png";
-                LVshowrooms.ItemsSource = ShowDetalsAr.Where(user => (user.IdMall).Equals(pselected) && (user.IdType).Equals(showroomint.IdDType) && (user.showroomName).ToLower().StartsWith((Searchbarn.Text ?? "").ToLower())).OrderBy(x => x.showroomName);
+                LVshowrooms.ItemsSource = ShowDetalsAr.Where(user => (user.IdMall).Equals(pselected) && (user.IdType).Equals(menuSelected.IdDType) && (user.showroomName).ToLower().StartsWith((Searchbarn.Text ?? "").ToLower())).OrderBy(x => x.showroomName);
             }
                         else if (deviceLanguage == "en")
             {
                 Btnback.Source ="left.png";
-                LVshowrooms.ItemsSource = ShowDetalsEn.Where(user => (user.IdMall).Equals(pselected) && (user.IdType).Equals(showroomint.IdDType) && (user.showroomName).ToLower().StartsWith((Searchbarn.Text ?? "").ToLower())).OrderBy(x => x.showroomName);
+                LVshowrooms.ItemsSource = ShowDetalsEn.Where(user => (user.IdMall).Equals(pselected) && (user.IdType).Equals(menuSelected.IdDType) && (user.showroomName).ToLower().StartsWith((Searchbarn.Text ?? "").ToLower())).OrderBy(x => x.showroomName);
             }
             else if (deviceLanguage == "ar")
             {
                 
                 Btnback.Source = "right.png";
-                LVshowrooms.ItemsSource = ShowDetalsAr.Where(user => (user.IdMall).Equals(pselected) && (user.IdType).Equals(showroomint.IdDType) && (user.showroomName).ToLower().StartsWith((Searchbarn.Text ?? "").ToLower())).OrderBy(x => x.showroomName);
+                LVshowrooms.ItemsSource = ShowDetalsAr.Where(user => (user.IdMall).Equals(pselected) && (user.IdType).Equals(menuSelected.IdDType) && (user.showroomName).ToLower().StartsWith((Searchbarn.Text ?? "").ToLower())).OrderBy(x => x.showroomName);
             }
             else
             {
                 Btnback.Source ="left.png";
-                LVshowrooms.ItemsSource = ShowDetalsEn.Where(user => (user.IdMall).Equals(pselected) && (user.IdType).Equals(showroomint.IdDType) && (user.showroomName).ToLower().StartsWith((Searchbarn.Text ?? "").ToLower())).OrderBy(x => x.showroomName);
+                LVshowrooms.ItemsSource = ShowDetalsEn.Where(user => (user.IdMall).Equals(pselected) && (user.IdType).Equals(menuSelected.IdDType) && (user.showroomName).ToLower().StartsWith((Searchbarn.Text ?? "").ToLower())).OrderBy(x => x.showroomName);
             }
 
 
